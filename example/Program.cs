@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -39,8 +40,16 @@ public static class Program
 		foreach (GameObject tile in flatTiles.Concat(new[] { uphill, downhill }))
 			tile.AddComponent(typeof(TileBehaivour));
 		Engine.Load(args.Length > 0 ? args[0] : "Menu");
+		Run(Console.In);
+	}
+
+	/// <summary>
+	/// Runs the commands, one a line, until they end or the game quits.
+	/// </summary>
+	public static void Run(TextReader commands)
+	{
 		string line;
-		while (!Engine.quit && (line = Console.ReadLine()) != null) {
+		while (!Engine.quit && (line = commands.ReadLine()) != null) {
 			string[] words = line.Split(' ');
 			switch (words[0]) {
 				case "frames":

@@ -16,7 +16,7 @@ public class gameStateSprite : MonoBehaviour {
 		tsr = GetComponent<SpriteRenderer>();
 		playerControlScript = GameObject.Find("amy").GetComponent<PlayerControl>();
 		
-		 lastScore = PlayerPrefs.GetInt("Score");
+		 lastScore = PlayerPrefs.GetInt(PlayerPrefs.GetInt("HardcoreMode") == 1 ? "HardcoreScore" : "Score");
 	}
 	
 	void Update () {
