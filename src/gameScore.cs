@@ -58,10 +58,10 @@ void GenerateScoreSprites() {
 	private  int[] GetIntArray(int num){
 		 List<int> listOfInts = new List<int>();
 		 
-		while (num > 0){
+		do {
 		 listOfInts.Add(num % 10);
 		 num = num / 10;
-		}
+		} while (num > 0);
 		listOfInts.Reverse();
 		return listOfInts.ToArray();
 		} 

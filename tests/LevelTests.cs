@@ -39,7 +39,9 @@ public class LevelTests : Game
 	[Fact]
 	public void ScoreCountsAPointPerThreeUnitsInDigitsUnderScore()
 	{
-		Start("frames 121\n", "Level");
+		Start("frames 1\n", "Level");
+		Assert.NotNull(GameObject.Find("digit0(Clone)"));
+		More("frames 120\n");
 		int points = Amy().globalScore;
 		Assert.InRange(points, 7, 8);
 		GameObject[] shown = Engine.scene.Where(gameObject => gameObject.name.StartsWith("digit") || gameObject.name.StartsWith("meter")).ToArray();
