@@ -42,7 +42,7 @@ public class menuAchievementsButton : MonoBehaviour {
 			
 			
 		
-		if(Social.localUser.authenticated){
+		else if(Social.localUser.authenticated){
 		Social.ShowAchievementsUI();
 		
 		}
@@ -50,6 +50,7 @@ public class menuAchievementsButton : MonoBehaviour {
 	
 	void OnAuthCB(bool result) {
 			Debug.Log("GPGUI: Got Login Response: " + result);
+			if(result) gPlayStuff();
 
 	}
 }

@@ -50,7 +50,7 @@ public class menuLeaderboardButton : MonoBehaviour {
 			
 			
 		
-		if(Social.localUser.authenticated){
+		else if(Social.localUser.authenticated){
 		Social.ReportScore(PlayerPrefs.GetInt("Score"), leaderboardID, OnSubmitScore);
 		Social.ReportScore(PlayerPrefs.GetInt("HardcoreScore"), leaderboardHCID, OnSubmitScore);
 		Social.ReportScore(PlayerPrefs.GetInt("TotalScore"), leaderboardTotalID, OnSubmitScore);
@@ -61,6 +61,7 @@ public class menuLeaderboardButton : MonoBehaviour {
 	
 	void OnAuthCB(bool result) {
 			Debug.Log("GPGUI: Got Login Response: " + result);
+			if(result) gPlayStuff();
 			
 		
 	}
