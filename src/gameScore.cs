@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using System.Collections.Generic;
 
@@ -26,7 +25,7 @@ public class gameScore : MonoBehaviour {
 	
 void GenerateScoreSprites() {
 		
-		foreach(GameObject go in UnityEngine.Object.FindObjectsOfType<GameObject>()){
+		foreach(GameObject go in FindObjectsOfType<GameObject>()){
 			for(int i = 0; i < 10; i++){
 				if(go.name == "digit" + i + "(Clone)" | go.name == "meterSprite(Clone)"){
 					Destroy(go);
@@ -44,7 +43,7 @@ void GenerateScoreSprites() {
 		
 				Instantiate(meterSprite, new Vector3(transform.position.x + firstPointOffsetX + .4f + .58f*tempArray.Length, transform.position.y - 0.2f , transform.position.z), transform.rotation);
 	
-		foreach(GameObject go2 in UnityEngine.Object.FindObjectsOfType<GameObject>()){
+		foreach(GameObject go2 in FindObjectsOfType<GameObject>()){
 			for(int i = 0; i < 10; i++){
 				if(go2.name == "digit" + i + "(Clone)" | go2.name == "meterSprite(Clone)"){
 					go2.transform.parent = transform;

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using System.Collections.Generic;
 
@@ -56,7 +55,7 @@ public class menuScore : MonoBehaviour {
 	
 	void GenerateScoreSprites() {
 		
-		foreach(GameObject go in UnityEngine.Object.FindObjectsOfType<GameObject>()){
+		foreach(GameObject go in FindObjectsOfType<GameObject>()){
 			
 			for(int i = 0; i < 10; i++){
 				if(go.name == "digit" + i + "(Clone)"){
