@@ -72,7 +72,7 @@ public class menuScore : MonoBehaviour {
 		
 		}
 		} else { 
-			Instantiate(digits[0],  new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation);
+			Instantiate(digits[0], transform.position, transform.rotation);
 		}
 		
 }
